@@ -1,0 +1,7 @@
+	/// <summary>
+	/// SORT_ORDER_RECENTLY_UPDATED_FIRST is 0, the default.
+	/// </summary>
+	public enum GP_QuestSortOrder {
+		SORT_ORDER_RECENTLY_UPDATED_FIRST,
+		SORT_ORDER_ENDING_SOON_FIRST,
+	}

@@ -1,0 +1,12 @@
+	/// <summary>
+	/// States start at 1, so 0 is not a named state.
+	/// </summary>
+	public enum GP_QuestState  {
+		
+		STATE_UPCOMING = 1,
+		STATE_OPEN = 2,
+		STATE_ACCEPTED = 3,
+		STATE_COMPLETED = 4,
+		STATE_EXPIRED = 5,
+		STATE_FAILED = 6
+	}
