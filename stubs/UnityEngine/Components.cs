@@ -30,7 +30,9 @@ namespace UnityEngine
 		/// <summary>The clips heard, in order: a muted source is not heard.</summary>
 		public static readonly List<string> Played = new List<string>();
 		public AudioClip clip;
-		public float volume = 1;
+		float _volume = 1;
+		/// <summary>Kept between 0 and 1.</summary>
+		public float volume { get => _volume; set => _volume = System.Math.Clamp(value, 0f, 1f); }
 		public bool mute;
 
 		public void Play() => Hear(clip);
