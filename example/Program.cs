@@ -62,14 +62,17 @@ public static class Host
 		return "commands: press Type.Method [argument], frames N, click X Y, show [NAME]\n";
 	}
 
-	/// <summary>What a tap on a UI button does: calls the public method on the scene's active component of that type.</summary>
+	/// <summary>What a tap on a UI button does: calls the public method on the scene's active component of that type;
+	/// for a method that takes nothing, the argument names the object tapped.</summary>
 	static void Press(string target, string argument)
 	{
 		string[] parts = target.Split('.');
 		Type type = typeof(Slah_mainCode).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no script " + parts[0]);
 		MethodInfo method = type.GetMethod(parts[1]) ?? throw new ArgumentException("no method " + target);
-		object self = method.IsStatic ? null : Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null)
-			?? throw new ArgumentException("no active " + type.Name + " in " + Application.loadedLevelName);
+		bool tapsOne = method.GetParameters().Length == 0 && argument != null;
+		object self = method.IsStatic ? null : Engine.Objects.Where(g => g.activeInHierarchy && (!tapsOne || g.name == argument))
+			.Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null)
+			?? throw new ArgumentException("no active " + type.Name + " " + argument + " in " + Application.loadedLevelName);
 		object[] args = method.GetParameters().Select(p => p.ParameterType == typeof(int) ? int.Parse(argument)
 			: p.ParameterType == typeof(GameObject) ? Named(argument) : (object)argument).ToArray();
 		method.Invoke(self, args);

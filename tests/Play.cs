@@ -14,10 +14,11 @@ static class Play
 
 	static Play() => Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Folder);
 
-	/// <summary>A new player: nothing saved, the game started in Slash.</summary>
+	/// <summary>A new player: nothing saved, the game launched anew in Slash.</summary>
 	public static void New()
 	{
 		Engine.Reset();
+		GoogleAdmobMainCode._adID = 0;
 		if (Directory.Exists(Folder))
 			Directory.Delete(Folder, true);
 		PlayerPrefs.DeleteAll();
@@ -29,6 +30,20 @@ static class Play
 	{
 		New();
 		Do("press Slah_mainCode.Function_LoadGameplay", "frames 1");
+	}
+
+	public static void ToLevels(params int[] stars)
+	{
+		ToMenu();
+		string saved = Path.Combine(Folder, "Levelpass.xml");
+		File.WriteAllText(saved, "<Levels>" + string.Concat(Enumerable.Range(0, 72).Select(i => "<Level>" + (i < stars.Length ? stars[i] : 0) + "</Level>")) + "</Levels>");
+		Do("press Menu_MainCode.Function_LoadScene LevelSelection", "frames 1");
+	}
+
+	public static void ToShop()
+	{
+		ToLevels();
+		Do("press LevelButton.Function_ClickButton Level_1", "frames 1");
 	}
 
 	public static string Do(params string[] lines) => string.Concat(lines.Select(Host.Command));
