@@ -23,6 +23,7 @@ public static class Scenes
 			blood = Engine.Prefab(Effect("Blood", 0.5f));
 			die = Engine.Prefab(Effect("Die", 1f));
 			headshot = Engine.Prefab(Effect("HeadShot", 1f));
+			headshot.AddComponent<Module_Destroy>();
 			for (int n = 1; n <= 72; n++)
 			{
 				GameObject map = Obj("Level_" + n);
@@ -153,6 +154,7 @@ public static class Scenes
 		data._xmldata = Data("Zombies");
 		data._bloodInLen = Obj("Image_Blood", active: false);
 		data._bloodInLen.AddComponent<Image>().sprite = new Sprite("blood on lens");
+		data._bloodInLen.AddComponent<Module_Hide>();
 		Gameplay_MainCode play = code.AddComponent<Gameplay_MainCode>();
 		play._fireGun = fire;
 		play._bulletOn = new Sprite("bullet on");

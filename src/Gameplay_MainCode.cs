@@ -63,7 +63,7 @@ public class Gameplay_MainCode:MonoBehaviour
 
 		#endregion
 		_Sodan=int.Parse(Shop_MainCode.Dic_GunInfo["capacity"+PlayerPrefs.GetInt("gun")]);
-		_SetthoigianReload=float.Parse(Shop_MainCode.Dic_GunInfo["reload"+PlayerPrefs.GetInt("gun")]);
+		_SetthoigianReload=_thoigianReload=float.Parse(Shop_MainCode.Dic_GunInfo["reload"+PlayerPrefs.GetInt("gun")]);
 		Function_GetBullet();
 		//add soundtrack bg
 		GameObject.Find("Music(Clone)").GetComponent<Module_SoundMainCode>().Function_PlaySoundtrack();

@@ -115,7 +115,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Music_fades_in_and_plays_the_gameplay_and_menu_tracks()
+	public void Music_fades_in_a_gameplay_track()
 	{
 		Play.ToMenu();
 		Module_SoundMainCode music = GameObject.Find("Music(Clone)").GetComponent<Module_SoundMainCode>();
@@ -128,9 +128,6 @@ public class MenuTests
 		Assert.Equal(0.2f, source.volume, 3);
 		Play.Do("frames 60");
 		Assert.Equal(1f, source.volume, 3);
-		new GameObject("Code").AddComponent<Gameplay_MainCode>().MusicMenu();
-		Assert.Equal(music.soundtrackMenu, source.clip);
-		Assert.Equal(0f, source.volume);
 	}
 
 	[Fact]

@@ -19,6 +19,7 @@ static class Play
 	{
 		Engine.Reset();
 		GoogleAdmobMainCode._adID = 0;
+		UnityEngine.Random.InitState(1);
 		if (Directory.Exists(Folder))
 			Directory.Delete(Folder, true);
 		PlayerPrefs.DeleteAll();

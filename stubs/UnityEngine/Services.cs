@@ -23,7 +23,9 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random random = new System.Random();
+		static System.Random random = new System.Random();
+		/// <summary>The same seed gives the same numbers.</summary>
+		public static void InitState(int seed) => random = new System.Random(seed);
 		/// <summary>The top is excluded.</summary>
 		public static int Range(int min, int max) => random.Next(min, max);
 		public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
