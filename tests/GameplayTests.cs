@@ -9,7 +9,6 @@ using Xunit;
 public class GameplayTests
 {
 	static GameObject Gun => GameObject.Find("Gun");
-	static string Sprite(string name) => GameObject.Find(name).GetComponent<Image>().sprite.name;
 	static ZombieMove[] Zombies => Engine.Objects.Select(g => g.GetComponent<ZombieMove>()).Where(z => z != null).ToArray();
 
 	/// <summary>From a new player: level 1 (or the level tapped), the first gun bought or gun buys.</summary>
@@ -37,7 +36,7 @@ public class GameplayTests
 	{
 		Until(() => Gun.GetComponent<iTween>() == null);
 		if (Enumerable.Range(1, 15).All(i => GameObject.Find("Bullet_" + i)?.GetComponent<Image>().sprite.name != "bullet on"))
-			Until(() => Sprite("Bullet_1") == "bullet on");
+			Until(() => Play.Sprite("Bullet_1") == "bullet on");
 		for (int tries = 0; tries < 500; tries++)
 		{
 			Vector3 way = point() - Gun.transform.position;
@@ -78,7 +77,7 @@ public class GameplayTests
 		Assert.Equal("4000", Play.Text("Image_Coin").text);
 		Assert.Equal("LEVEL 1", Play.Text("Text_Level").text);
 		Assert.Equal("Hunter", Play.Text("Text_NameGun").text);
-		Assert.Equal("gun1", Sprite("Image_IconGun"));
+		Assert.Equal("gun1", Play.Sprite("Image_IconGun"));
 		Assert.Equal("tam ngam1", GameObject.Find("Focus").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.NotNull(GameObject.Find("Bullet_5"));
 		Assert.Null(GameObject.Find("Bullet_6"));
@@ -140,8 +139,8 @@ public class GameplayTests
 		ToGameplay(1);
 		Play.Heard();
 		Play.Do("press Gameplay_MainCode.Function_Shot");
-		Assert.Equal("bullet off", Sprite("Bullet_1"));
-		Assert.Equal("bullet on", Sprite("Bullet_2"));
+		Assert.Equal("bullet off", Play.Sprite("Bullet_1"));
+		Assert.Equal("bullet on", Play.Sprite("Bullet_2"));
 		Assert.NotNull(GameObject.Find("Fire(Clone)"));
 		Assert.True(GameObject.Find("Shot").GetComponent<CircleCollider2D>().enabled);
 		Assert.NotNull(Gun.GetComponent<iTween>());
@@ -157,17 +156,17 @@ public class GameplayTests
 		Play.Do("press Gameplay_MainCode.Function_Shot");
 		Assert.Equal(new[] { "reloadgun" }, Play.Heard());
 		Play.Do("frames 105");
-		Assert.Equal("bullet off", Sprite("Bullet_1"));
+		Assert.Equal("bullet off", Play.Sprite("Bullet_1"));
 		Play.Do("frames 10");
-		Assert.Equal("bullet on", Sprite("Bullet_6"));
+		Assert.Equal("bullet on", Play.Sprite("Bullet_6"));
 		Assert.Equal(new[] { "reload2" }, Play.Heard());
 
 		Play.Do("press Gameplay_MainCode.Function_ReSet");
-		Assert.Equal("bullet on", Sprite("Bullet_1"));
+		Assert.Equal("bullet on", Play.Sprite("Bullet_1"));
 		Play.Do("press Gameplay_MainCode.Function_Shot", "press Gameplay_MainCode.Function_ReSet");
-		Assert.Equal("bullet off", Sprite("Bullet_6"));
+		Assert.Equal("bullet off", Play.Sprite("Bullet_6"));
 		Play.Do("frames 115");
-		Assert.Equal("bullet on", Sprite("Bullet_1"));
+		Assert.Equal("bullet on", Play.Sprite("Bullet_1"));
 	}
 
 	[Fact]
@@ -209,7 +208,7 @@ public class GameplayTests
 		while ((left ? Alam_Left._numZombieLeft : Alam_Right._numZombieRight) > 0)
 			Kill(Zombies.Where(z => z.transform.position.x < 0 == left).OrderBy(z => Math.Abs(z.transform.position.x)).First(), true);
 		Assert.False(GameObject.Find(light).GetComponent<Animator>().enabled);
-		Assert.Equal("alarm off", Sprite(light));
+		Assert.Equal("alarm off", Play.Sprite(light));
 		Play.Heard();
 		Play.Do("press AlamSound.Function_SoundAlam");
 		Assert.Equal(new[] { "soundAlam" }, Play.Heard());
@@ -234,7 +233,7 @@ public class GameplayTests
 		Play.Do("press Gameplay_MainCode.Function_NextLevel Gameplay", "frames 1");
 		Assert.Equal("LEVEL 2", Play.Text("Text_Level").text);
 		Play.Do("press Gameplay_MainCode.Function_LoadScene LevelSelection", "frames 1");
-		Assert.Equal("stars3", Sprite("Level_1"));
+		Assert.Equal("stars3", Play.Sprite("Level_1"));
 		Assert.Equal(GameObject.Find("Level_2").transform.position, GameObject.Find("ChooseLevel").transform.position);
 	}
 

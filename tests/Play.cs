@@ -64,6 +64,8 @@ static class Play
 
 	public static Text Text(string name) => GameObject.Find(name).GetComponentInChildren<Text>();
 
+	public static string Sprite(string name) => GameObject.Find(name).GetComponent<Image>().sprite.name;
+
 	/// <summary>The sounds heard since the last call.</summary>
 	public static string[] Heard()
 	{

@@ -4,13 +4,11 @@ using Xunit;
 
 public class ShopTests
 {
-	static Sprite Sprite(string name) => GameObject.Find(name).GetComponent<Image>().sprite;
-
 	[Fact]
 	public void Level_pages_show_numbers_stars_and_the_next_level_and_wrap()
 	{
 		Play.ToLevels(3, 2, 1);
-		Assert.Equal(new[] { "stars3", "stars2", "stars1", "stars0" }, new[] { Sprite("Level_1").name, Sprite("Level_2").name, Sprite("Level_3").name, Sprite("Level_4").name });
+		Assert.Equal(new[] { "stars3", "stars2", "stars1", "stars0" }, new[] { Play.Sprite("Level_1"), Play.Sprite("Level_2"), Play.Sprite("Level_3"), Play.Sprite("Level_4") });
 		Assert.Equal("4", Play.Text("Level_4").text);
 		Assert.Equal(GameObject.Find("Level_4").transform.position, GameObject.Find("ChooseLevel").transform.position);
 		Assert.Equal(Screen.height / 22, Play.Text("Text_Title").fontSize);
@@ -19,7 +17,7 @@ public class ShopTests
 		Play.Do("press LevelSelection_maincode.Function_Next");
 		Assert.Equal("19", Play.Text("Level_1").text);
 		Assert.Equal("36", Play.Text("Level_18").text);
-		Assert.Equal("page2", Sprite("Image_page").name);
+		Assert.Equal("page2", Play.Sprite("Image_page"));
 		Assert.Null(GameObject.Find("ChooseLevel"));
 		Play.Do("press LevelSelection_maincode.Function_Back", "press LevelSelection_maincode.Function_Back");
 		Assert.Equal("72", Play.Text("Level_18").text);
@@ -74,7 +72,7 @@ public class ShopTests
 
 		Play.Do("press Shop_MainCode.Function_ShowGunBack");
 		Assert.Equal("Thunder", Play.Text("Text_Name").text);
-		Assert.Equal("gun9", Sprite("Image_Gun").name);
+		Assert.Equal("gun9", Play.Sprite("Image_Gun"));
 		Play.Do("press Shop_MainCode.Function_ShowGunNext");
 		Assert.Equal("Hunter", Play.Text("Text_Name").text);
 
