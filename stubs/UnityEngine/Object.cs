@@ -78,7 +78,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>An active object of the loaded scene or a kept one; null when there is none.</summary>
-		public static GameObject Find(string name) => Engine.live.FirstOrDefault(g => g.name == name && !g.dead && g.activeInHierarchy);
+		public static GameObject Find(string name) => Engine.Active().FirstOrDefault(g => g.name == name);
 	}
 
 	public class Component : Object
