@@ -68,6 +68,8 @@ public static class Host
 	{
 		string[] parts = target.Split('.');
 		Type type = typeof(Slah_mainCode).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no script " + parts[0]);
+		if (type == typeof(IPA_MainCode))
+			throw new ArgumentException(type.Name + " is called only by a completed store purchase, not by a tap");
 		MethodInfo method = type.GetMethod(parts[1]) ?? throw new ArgumentException("no method " + target);
 		bool tapsOne = method.GetParameters().Length == 0 && argument != null;
 		object self = method.IsStatic ? null : Engine.Objects.Where(g => g.activeInHierarchy && (!tapsOne || g.name == argument))
