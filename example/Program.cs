@@ -101,7 +101,11 @@ public static class Host
 	{
 		Image image = g.GetComponent<Image>();
 		Text text = g.GetComponentInChildren<Text>();
+		Animator animator = g.GetComponent<Animator>();
+		AudioSource audio = g.GetComponent<AudioSource>();
 		return $"{Label(g)}: {(g.activeInHierarchy ? "active" : "inactive")} at {g.transform.position}, sprite {(image?.sprite ?? g.GetComponent<SpriteRenderer>()?.sprite)?.name ?? "none"}"
-			+ (image != null ? ", colour " + image.color : "") + (text != null ? $", text \"{text.text}\" colour {text.color}" : "") + "\n";
+			+ (image != null ? ", colour " + image.color : "") + (text != null ? $", text \"{text.text}\" colour {text.color}, size {text.fontSize}" : "")
+			+ (animator != null ? (animator.enabled ? ", animating" : ", still") : "")
+			+ (audio != null ? $", volume {audio.volume:0.00}" + (audio.mute ? ", muted" : "") : "") + "\n";
 	}
 }
