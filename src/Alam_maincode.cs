@@ -27,6 +27,7 @@ public class Alam_maincode : MonoBehaviour {
 
 	void OnTriggerExit2D (Collider2D other) 
 	{
+		if(other.gameObject.tag != "zom") return;
 		if(gameObject.name=="Alam_Right")
 		{
 			_numZomieRight = _numZomieRight - 1;

@@ -14,6 +14,7 @@ public class Control_Gun : MonoBehaviour {
 	public float _setSpeed;
 	public float _timeLifeShot = 0.02f;
 	private bool _offLamd = false;
+	private bool _offLamdDone = false;
 	public static int _numHeadShot = 0;
 	public static int _numZombieDie = 0;
 	public Sprite _offHouse;
@@ -127,7 +128,7 @@ public class Control_Gun : MonoBehaviour {
 			gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position,GameObject.Find("House").transform.position,Time.deltaTime * 10f);
 			// Exact equality holds because MoveTowards returns the target itself once within one
 			// step.
-			if(gameObject.transform.position == GameObject.Find("House").transform.position)
+			if(!_offLamdDone && gameObject.transform.position == GameObject.Find("House").transform.position)
 			{
 				_offLamd = true;
 			}
@@ -136,7 +137,8 @@ public class Control_Gun : MonoBehaviour {
 		{
 			Invoke("Function_OffHouse",2);
 			Invoke("Function_StopGame",7);
-			_offLamd = true;
+			_offLamd = false;
+			_offLamdDone = true;
 		}
 	}
 

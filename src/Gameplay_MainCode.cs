@@ -305,12 +305,12 @@ public class Gameplay_MainCode:MonoBehaviour
 		}
 		else if(Control_Gun._numHeadShot<Control_Gun._numZombieDie*0.2f)
 		{
-			nodeChoiseIndex.InnerText="1";
+			nodeChoiseIndex.InnerText=Math.Max(int.Parse(nodeChoiseIndex.InnerText),1).ToString();
 			_xmldoc.Save(Module_Path._pathLevelPath);
 			
 		}
 		else{
-			nodeChoiseIndex.InnerText="2";
+			nodeChoiseIndex.InnerText=Math.Max(int.Parse(nodeChoiseIndex.InnerText),2).ToString();
 			_xmldoc.Save(Module_Path._pathLevelPath);
 
 		}

@@ -17,6 +17,7 @@ public class Headshot : MonoBehaviour {
 
 			Control_Gun._numHeadShot++;
 			GameObject.Find("Image_skullHeadShot").GetComponentInChildren<Text>().text=Control_Gun._numHeadShot.ToString();
+			transform.parent.GetComponent<ZombieMove>()._heart=0;
 			Destroy(transform.parent.gameObject);
 		}
 	}

@@ -116,12 +116,14 @@ public class ZombieMove : MonoBehaviour
     }
 
     /// <summary>
-    /// This runs on every destruction, so each one counts a kill and adds _coinZombie.
+    /// A zombie shot dead (heart at 0 or below; a headshot sets it to 0) counts a kill and adds
+    /// _coinZombie; one destroyed with its scene only updates its alarm and the blood display.
     /// </summary>
     void OnDestroy()
     {
         // If a UI lookup fails, the catch skips the rest of this block, but the alarm and blood
         // steps below still run.
+        if (_heart <= 0)
         try
         {
             Control_Gun._numZombieDie++;

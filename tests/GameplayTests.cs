@@ -215,6 +215,37 @@ public class GameplayTests
 	}
 
 	[Fact]
+	public void The_shared_alarm_script_counts_only_zombies_out_of_its_side()
+	{
+		Engine.Reset();
+		GameObject stone = null, zombie = null;
+		Engine.Build(() =>
+		{
+			foreach (string side in new[] { "Left", "Right" })
+			{
+				GameObject light = new GameObject("Image_alarm_" + side);
+				light.AddComponent<Animator>();
+				light.AddComponent<Image>();
+			}
+			GameObject zone = new GameObject("Alam_Left");
+			zone.AddComponent<CircleCollider2D>().radius = 2;
+			zone.AddComponent<Alam_maincode>();
+			stone = new GameObject("Stone");
+			stone.AddComponent<CircleCollider2D>();
+			zombie = new GameObject("Zombie") { tag = "zom" };
+			zombie.AddComponent<CircleCollider2D>();
+			zombie.transform.position = new Vector3(9, 0, 0);
+		});
+		Engine.Frame();
+		stone.transform.position = new Vector3(-9, 0, 0);
+		Engine.Frame();
+		zombie.transform.position = new Vector3(0, 0, 0);
+		Engine.Frame();
+		Engine.Frame();
+		Assert.True(GameObject.Find("Image_alarm_Left").GetComponent<Animator>().enabled);
+	}
+
+	[Fact]
 	public void Winning_with_headshots_saves_three_stars_shows_the_medals_and_unlocks_the_next_level()
 	{
 		ToGameplay();
@@ -252,6 +283,11 @@ public class GameplayTests
 		Assert.Equal("2", XDocument.Load(Path.Combine(Play.Folder, "Levelpass.xml")).Root.Elements().First().Value);
 		Assert.Equal(1f, GameObject.Find("Image_Madel_2").GetComponent<Image>().color.r);
 		Assert.Equal(0.3f, GameObject.Find("Image_Madel_3").GetComponent<Image>().color.r);
+
+		Play.Do("press Gameplay_MainCode.Function_LoadScene Gameplay", "frames 1");
+		KillAll(killed => false);
+		Play.Do("frames 121");
+		Assert.Equal("2", XDocument.Load(Path.Combine(Play.Folder, "Levelpass.xml")).Root.Elements().First().Value);
 	}
 
 	[Fact]
@@ -281,6 +317,8 @@ public class GameplayTests
 		Play.Do("frames 300");
 		Assert.Single(Play.Heard(), "breaking");
 		Assert.NotNull(GameObject.Find("Screen_Lose"));
+		Play.Do("press Gameplay_MainCode.Function_CloseScrene Screen_Lose");
+		Assert.Null(GameObject.Find("Screen_Lose"));
 		Assert.Null(GameObject.Find("Image_alarm_Left"));
 		Assert.Null(GameObject.Find("Image_alarm_Right"));
 		Assert.Equal(4000, PlayerPrefs.GetInt("coin"));
