@@ -29,8 +29,7 @@ public class Gameplay_LoadData : MonoBehaviour
 
 	void Function_LoadLevel()
 	{
-		GameObject Map = Resources.Load<GameObject>("Prefabs/Levels/Level_"+LevelSelection_maincode.ID_LevelGameplay.ToString());
-		Instantiate(Map,new Vector3(0,-8,0),Quaternion.identity);
+		Instantiate(Resources.Load<GameObject>("Prefabs/Levels/Level_"+LevelSelection_maincode.ID_LevelGameplay.ToString()),new Vector3(0,-8,0),Quaternion.identity);
 	}
 
 	void Function_LoadXmlZombie()

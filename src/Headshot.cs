@@ -10,7 +10,7 @@ public class Headshot : MonoBehaviour {
 	{
 		if(other.gameObject.name=="Shot")
 		{
-			GameObject _newHeadShot=Instantiate(_preHeadShot,GameObject.Find("headshot").transform.position,Quaternion.identity)as GameObject;
+			GameObject _newHeadShot=Instantiate(_preHeadShot,GameObject.Find("headshot").transform.position,Quaternion.identity);
 			_newHeadShot.transform.parent=GameObject.Find("Gun").transform;
 			GameObject.Find("Sound(Clone)").GetComponent<AudioSource>().PlayOneShot(GameObject.Find("Sound(Clone)").GetComponent<Module_SoundMainCode>()._zomDie[UnityEngine.Random.Range(0,3)],0.5f);
 			GameObject.Find("Sound(Clone)").GetComponent<AudioSource>().PlayOneShot(GameObject.Find("Sound(Clone)").GetComponent<Module_SoundMainCode>()._headshot,0.6f);

@@ -82,8 +82,7 @@ public class LevelSelection_maincode : MonoBehaviour {
 		// Each child of the root is one level in order; level numbers come from position, not from
 		// any attribute.
 		for(int i = 0; i <= element1.ChildNodes.Count-1; i++) {
-			XmlNode childNode = element1.ChildNodes[i];
-			Dic_LevelPass.Add (i+1, childNode.InnerText);
+			Dic_LevelPass.Add (i+1, element1.ChildNodes[i].InnerText);
 		}
 	}
 

@@ -21,9 +21,7 @@ public class Slah_mainCode : MonoBehaviour {
 		// Copies only when the file is missing, so an existing saved copy is never overwritten.
 		if(File.Exists(Application.persistentDataPath + "/" + _levelData.name +".xml")==false)
 		{
-			string writingString = _levelData.text;
-			
-			File.WriteAllText(Application.persistentDataPath +"/"+ _levelData.name + ".xml", writingString);
+			File.WriteAllText(Application.persistentDataPath +"/"+ _levelData.name + ".xml", _levelData.text);
 		}
 	}
 	

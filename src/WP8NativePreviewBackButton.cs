@@ -10,9 +10,8 @@ public class WP8NativePreviewBackButton : WPNFeaturePreview
 
     public static WP8NativePreviewBackButton Create ()
     {
-        GameObject sweeper = new GameObject("BackButton");
-        WP8NativePreviewBackButton wp8observer = sweeper.AddComponent<WP8NativePreviewBackButton>();
-        return wp8observer;
+        GameObject backButton = new GameObject("BackButton");
+        return backButton.AddComponent<WP8NativePreviewBackButton>();
     }
     
     private void Awake ()
@@ -28,7 +27,7 @@ public class WP8NativePreviewBackButton : WPNFeaturePreview
         // The button is 120 wide and sits 24 from the right and top edges; on an 800-wide screen
         // it starts at x 656.
         float bWidth = 120, 
-            bWidth_ = (float) (Screen.width - bWidth*1.2f), 
+            bWidth_ = Screen.width - bWidth*1.2f, 
             bWidth_2 = bWidth*0.2f;
         if (Application.loadedLevelName.Equals(initalSceneName))
         {
