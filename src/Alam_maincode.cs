@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class Alam_maincode : MonoBehaviour {
 	public bool _alamZombie = false;
-	private float _numZomieRight = 0;
+	private float _numZombieRight = 0;
 	private float _numZombieLeft = 0;
 	private bool _alamRight = false;
 	private bool _alamLeft = false;
@@ -16,7 +16,7 @@ public class Alam_maincode : MonoBehaviour {
 			// "Alam_Left" picks the counter.
 			if(gameObject.name=="Alam_Right")
 			{
-				_numZomieRight = _numZomieRight + 1;
+				_numZombieRight = _numZombieRight + 1;
 			}
 			else if(gameObject.name =="Alam_Left")
 			{
@@ -30,7 +30,7 @@ public class Alam_maincode : MonoBehaviour {
 		if(other.gameObject.tag != "zom") return;
 		if(gameObject.name=="Alam_Right")
 		{
-			_numZomieRight = _numZomieRight - 1;
+			_numZombieRight = _numZombieRight - 1;
 		}
 		else if(gameObject.name =="Alam_Left")
 		{
@@ -44,7 +44,7 @@ public class Alam_maincode : MonoBehaviour {
 	/// </summary>
 	void Update () 
 	{
-		if(_numZomieRight>0)
+		if(_numZombieRight>0)
 		{
 			GameObject.Find("Image_alarm_Right").GetComponent<Animator>().enabled = true;
 		}

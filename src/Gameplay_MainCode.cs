@@ -43,7 +43,7 @@ public class Gameplay_MainCode:MonoBehaviour
 	{
 		if(_quangcao==4&&PlayerPrefs.GetInt("quangcao")==0)
 		{
-			GoogleAdmobMainCode.Quangcao_Intersititial();
+			GoogleAdmobMainCode.Quangcao_Interstitial();
 		}
 		_quangcao++;
 		if(_quangcao==5)

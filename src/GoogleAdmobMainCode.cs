@@ -9,7 +9,7 @@ public class GoogleAdmobMainCode  : MonoBehaviour {
 		}
 
 		Quangcao_Banner();
-		Quangcao_Intersititial();
+		Quangcao_Interstitial();
 	}
 
 	public static int _quangcaonum=0;
@@ -18,7 +18,7 @@ public class GoogleAdmobMainCode  : MonoBehaviour {
 		_quangcaonum=PlayerPrefs.GetInt("quangcao");
 		}
 
-	public static void Quangcao_Intersititial()
+	public static void Quangcao_Interstitial()
 	{
 		if (_quangcaonum==0)
 		{

@@ -78,11 +78,11 @@ public class LevelSelection_maincode : MonoBehaviour {
 	void Function_LoadLevelPass () { 
 		XmlDocument xmlDoc = new XmlDocument(); 
 		xmlDoc.Load(Module_Path._pathLevelPath);
-		XmlElement element1 = xmlDoc.DocumentElement; // get the lone root element
+		XmlElement root = xmlDoc.DocumentElement;
 		// Each child of the root is one level in order; level numbers come from position, not from
 		// any attribute.
-		for(int i = 0; i <= element1.ChildNodes.Count-1; i++) {
-			Dic_LevelPass.Add (i+1, element1.ChildNodes[i].InnerText);
+		for(int i = 0; i <= root.ChildNodes.Count-1; i++) {
+			Dic_LevelPass.Add (i+1, root.ChildNodes[i].InnerText);
 		}
 	}
 

@@ -8,9 +8,9 @@ public class Module_Shake : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Shakes by xx on both x and y for one second.
+	/// Shakes by _level on both x and y for one second.
 	/// </summary>
-	public void Function_Shake_level (float xx) {
-		iTween.ShakePosition(this.gameObject, iTween.Hash("x", xx, "y", xx, "time", 1f));
+	public void Function_Shake_level (float _level) {
+		iTween.ShakePosition(this.gameObject, iTween.Hash("x", _level, "y", _level, "time", 1f));
 	}
 }

@@ -36,7 +36,7 @@ public class Shop_MainCode : MonoBehaviour {
 		try{Time.timeScale=1;}catch{}
 	
 		if(PlayerPrefs.GetInt("quangcao")==0){
-			GoogleAdmobMainCode.Quangcao_Intersititial ();
+			GoogleAdmobMainCode.Quangcao_Interstitial ();
 		}
 
 		// "gun" defaults to 0 when unset, so a new player starts with gun 0 selected.

@@ -27,8 +27,8 @@ public class WP8NativePreviewBackButton : WPNFeaturePreview
         // The button is 120 wide and sits 24 from the right and top edges; on an 800-wide screen
         // it starts at x 656.
         float bWidth = 120, 
-            bWidth_ = Screen.width - bWidth*1.2f, 
-            bWidth_2 = bWidth*0.2f;
+            bLeft = Screen.width - bWidth*1.2f, 
+            bTop = bWidth*0.2f;
         if (Application.loadedLevelName.Equals(initalSceneName))
         {
 
@@ -37,7 +37,7 @@ public class WP8NativePreviewBackButton : WPNFeaturePreview
         {
             Color c = GUI.color;
             GUI.color = Color.green;
-            if (GUI.Button(new Rect(bWidth_, bWidth_2, bWidth, bWidth*0.4f), "Back"))
+            if (GUI.Button(new Rect(bLeft, bTop, bWidth, bWidth*0.4f), "Back"))
             {
                 Application.LoadLevel(initalSceneName);
             }
