@@ -40,7 +40,7 @@ public class LevelSelection_maincode : MonoBehaviour {
 	void Function_SetButtonLevel () {
 		// Button objects are named Level_1 to Level_18 on every page; ID is a + 18*(page-1), e.g.
 		// page 2, a = 3 gives level 21.
-		for(int a = 1; a <= 18; a++) {
+		for(int a = 1; a <= _numOfLevelOnPage; a++) {
 			GameObject.Find ("Level_" + a.ToString ()).GetComponentInChildren<Text>().text = (a+_numOfLevelOnPage*(_numOfPage-1)).ToString();
 			GameObject.Find ("Level_" + a.ToString ()).GetComponentInChildren<Text>().fontSize = Screen.height/20;
 			GameObject.Find ("Level_" + a.ToString ()).GetComponent<LevelButton> ().ID_Level = a+_numOfLevelOnPage*(_numOfPage-1);
