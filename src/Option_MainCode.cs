@@ -85,14 +85,14 @@ public class Option_MainCode : MonoBehaviour {
 		Application.LoadLevel ("Slash");
 	}
 
-	public void Function_OpenScreen (GameObject _name) {
+	public void Function_OpenScreen (GameObject _screen) {
 		GameObject.Find ("Sound(Clone)").GetComponent<AudioSource>().PlayOneShot(GameObject.Find("Sound(Clone)").GetComponent<Module_SoundMainCode>()._Button);
-		_name.SetActive (true);
+		_screen.SetActive (true);
 	}
 
-	public void Function_CloseScreen (GameObject _name) {
+	public void Function_CloseScreen (GameObject _screen) {
 		GameObject.Find ("Sound(Clone)").GetComponent<AudioSource>().PlayOneShot(GameObject.Find("Sound(Clone)").GetComponent<Module_SoundMainCode>()._Buttonback);
-		_name.SetActive (false);
+		_screen.SetActive (false);
 	}
 		
 }

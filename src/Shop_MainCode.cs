@@ -295,19 +295,19 @@ public class Shop_MainCode : MonoBehaviour {
 
 	public GameObject _screenRequiestMoney;
 
-	public void Function_OpenScreen(GameObject _scene)
+	public void Function_OpenScreen(GameObject _screen)
 	{
-		_scene.SetActive(true);
+		_screen.SetActive(true);
 
 		GameObject.Find ("Sound(Clone)").GetComponent<AudioSource> ().Stop ();
 		GameObject.Find ("Sound(Clone)").GetComponent<AudioSource> ().PlayOneShot (GameObject.Find ("Sound(Clone)").GetComponent<Module_SoundMainCode>()._Button);
 	}
 
-	public void Function_CloseScreen(GameObject _scene)
+	public void Function_CloseScreen(GameObject _screen)
 	{
 		GameObject.Find ("Sound(Clone)").GetComponent<AudioSource> ().Stop ();
 		GameObject.Find ("Sound(Clone)").GetComponent<AudioSource> ().PlayOneShot (GameObject.Find ("Sound(Clone)").GetComponent<Module_SoundMainCode>()._Buttonback);
 
-		_scene.SetActive(false);
+		_screen.SetActive(false);
 	}
 }
